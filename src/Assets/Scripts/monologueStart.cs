@@ -1,0 +1,24 @@
+using System;
+using UnityEngine;
+using Boo.Lang;
+using UnityScript.Lang;
+
+[Serializable]
+public class monologueStart : MonoBehaviour
+{
+    public int monologueNum = new int();
+
+    public virtual void OnTriggerEnter(Collider collision)
+    {
+        bool looper = true;
+        if ((collision.gameObject.GetComponent(typeof(houseChecker)) as houseChecker).houseVisited[monologueNum - 1] == looper && ((collision.gameObject.GetComponent(typeof(houseChecker)) as houseChecker).monologueVisited[monologueNum - 1]) != looper)
+        {
+            (this.GetComponent(typeof(dialogueSystem)) as dialogueSystem).InitiateDialogue();
+            (collision.gameObject.GetComponent(typeof(houseChecker)) as houseChecker).monologueVisited[monologueNum - 1] = true;
+        }
+    }
+
+    public virtual void Update()
+    {
+    }
+}

@@ -1,0 +1,30 @@
+using System;
+using UnityEngine;
+using Boo.Lang;
+using UnityScript.Lang;
+
+[Serializable]
+public class outroParallax : MonoBehaviour
+{
+    public float speed = 0.01f;
+
+    public virtual void Start()
+    {
+    }
+
+    public virtual void Update()
+    {
+        if (!(transform.position.x > -4.8f))
+        {
+            float num = 49.25f;
+            Vector3 vector = transform.position;
+
+            vector.x = num;
+            transform.position = vector;
+        }
+        float x = transform.position.x - speed * Time.deltaTime;
+        Vector3 vector2 = this.transform.position;
+        vector2.x = x;
+        this.transform.position = vector2;
+    }
+}
