@@ -27,6 +27,16 @@ public partial class introSequence : MonoBehaviour
         (musicObj[2].GetComponent(typeof(AudioSource)) as AudioSource).mute = true;
     }
 
+    public virtual IEnumerator StartIntro()
+    {
+        NGUITools.SetActive(stButton, false);
+        NGUITools.SetActive(ISR, false);
+        (crickets.GetComponent(typeof(AudioSource)) as AudioSource).mute = true;
+        StartMusic();
+        (this.GetComponent(typeof(dialogueSystem)) as dialogueSystem).InitiateDialogue();
+        yield break;
+    }
+
     public virtual void StartMusic()
     {
         int num = 0;

@@ -28,6 +28,7 @@ public class musicTrigger : MonoBehaviour
     {
         bool looper = true;
         if (fade == looper)
+        {
             if (!((songToTrigger.GetComponent(typeof(AudioSource)) as AudioSource).volume > 1) && !trigger)
             {
                 (songToTrigger.GetComponent(typeof(AudioSource)) as AudioSource).volume += speed * Time.deltaTime;
@@ -38,11 +39,12 @@ public class musicTrigger : MonoBehaviour
                 (songToTrigger.GetComponent(typeof(AudioSource)) as AudioSource).volume -= speed * Time.deltaTime;
                 (songToFade.GetComponent(typeof(AudioSource)) as AudioSource).volume += speed * Time.deltaTime;
             }
-        (songToTrigger.GetComponent(typeof(AudioSource)) as AudioSource).volume = Mathf.Clamp((songToTrigger.GetComponent(typeof(AudioSource)) as AudioSource).volume, 0, 1);
-        if ((songToTrigger.GetComponent(typeof(AudioSource)) as AudioSource).volume == 0 || (songToTrigger.GetComponent(typeof(AudioSource)) as AudioSource).volume == 1)
-        {
-            trigger = !trigger;
-            fade = false;
+            (songToTrigger.GetComponent(typeof(AudioSource)) as AudioSource).volume = Mathf.Clamp((songToTrigger.GetComponent(typeof(AudioSource)) as AudioSource).volume, 0, 1);
+            if ((songToTrigger.GetComponent(typeof(AudioSource)) as AudioSource).volume == 0 || (songToTrigger.GetComponent(typeof(AudioSource)) as AudioSource).volume == 1)
+            {
+                trigger = !trigger;
+                fade = false;
+            }
         }
     }
 }
