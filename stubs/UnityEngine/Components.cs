@@ -12,9 +12,8 @@ namespace UnityEngine
 	// a plain orthographic camera
 	public class Camera : Behaviour
 	{
+		const float orthographicSize = 5, aspect = 16f / 9;
 		public float depth;
-		public float orthographicSize = 5;
-		public float aspect = 16f / 9;
 
 		public Vector3 WorldToViewportPoint(Vector3 position)
 		{
