@@ -110,9 +110,11 @@ public class GameTests
 		Assert.NotEqual("Years went by.", Label());
 		Run("wait 2");
 		Assert.Equal("Years went by.", Label());
-		Run("wait 2");
+		Run("wait 1.5");
+		Assert.Equal("Years went by.", Label());
+		Run("wait 1");
 		Assert.StartsWith(Label(), "The street stayed.");
-		Run("wait 3");
+		Run("wait 4");
 		Assert.True(Lines("Outro").dialogueDone);
 	}
 
@@ -247,6 +249,10 @@ public class GameTests
 		Assert.False(Lines("Sign").displayDialogue);
 		Run("Jump 1 0.1");
 		Assert.True(Lines("Sign").displayDialogue);
+		Run("wait 1", "Jump 1 0.1");
+		Assert.False(Lines("Sign").displayDialogue);
+		Run("Jump 1 0.1", "wait 1");
+		Assert.Equal("Maple Street.", Label());
 	}
 
 	[Fact]
@@ -265,7 +271,7 @@ public class GameTests
 		Run("wait 4");
 		Assert.Equal(0, fade.color.a);
 		Assert.True(Lines("Outro").displayDialogue);
-		Run("wait 12");
+		Run("wait 14");
 		Assert.Equal(75, Get<Camera>("Main Camera").depth);
 		Assert.Equal(1, fade.color.a);
 		Assert.True(Get<TweenAlpha>("Credits").alpha > 0);

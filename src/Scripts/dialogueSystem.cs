@@ -121,6 +121,10 @@ public class dialogueSystem : MonoBehaviour
 
 	public virtual void InitiateDialogue()
 	{
+		if (currentDialogue >= dialogueLines.Length)
+		{
+			currentDialogue = 0;
+		}
 		displayDialogue = true;
 	}
 
@@ -185,9 +189,6 @@ public class dialogueSystem : MonoBehaviour
 		else if (currentLetter >= dialogueLines[currentDialogue].Length)
 		{
 			tickingLetter = false;
-		}
-		else
-		{
 			textDisplayed = true;
 		}
 	}
