@@ -69,14 +69,13 @@ public class dialogueSystem : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
-		if (Input.GetAxis("Jump") != 0f && displayDialogue == flag && !moveForward && !tickingLetter && !skip && !autoScroll) { moveForward = true; }
-		if (tickingLetter == flag && Input.GetAxis("Jump") != 0f && displayDialogue == flag && !moveForward && !autoScroll)
+		if (Input.GetAxis("Jump") != 0f && displayDialogue && !moveForward && !tickingLetter && !skip && !autoScroll) { moveForward = true; }
+		if (tickingLetter && Input.GetAxis("Jump") != 0f && displayDialogue && !moveForward && !autoScroll)
 		{
 			skip = true;
 			moveForward = false;
 		}
-		if (!autoScroll && !tickingLetter && displayDialogue == flag)
+		if (!autoScroll && !tickingLetter && displayDialogue)
 		{
 			if (spaceObject == null && currentObject != null)
 			{
@@ -87,18 +86,18 @@ public class dialogueSystem : MonoBehaviour
 		{
 			Destroy(spaceObject.gameObject);
 		}
-		if (skip == flag && Input.GetAxis("Jump") == 0f)
+		if (skip && Input.GetAxis("Jump") == 0f)
 		{
 			currentLetter = dialogueLines[currentDialogue].Length;
 			displayText = dialogueLines[currentDialogue];
 			skip = false;
 		}
-		if (moveForward == flag && Input.GetAxis("Jump") == 0f && !skip)
+		if (moveForward && Input.GetAxis("Jump") == 0f && !skip)
 		{
 			MoveDialogueForward();
 			moveForward = false;
 		}
-		if (displayDialogue == flag)
+		if (displayDialogue)
 		{
 			stringBroken = (UnityScript.Lang.Array)dialogueLines[currentDialogue].ToCharArray();
 			DisplayDialogue();
@@ -108,7 +107,7 @@ public class dialogueSystem : MonoBehaviour
 			dialogueDone = true;
 			print("dialogue done!");
 		}
-		if (autoScroll == flag && !moveForward && textDisplayed == flag)
+		if (autoScroll && !moveForward && textDisplayed)
 		{
 			autoTimer = autoTimer + Time.deltaTime;
 			if (!(autoTimer < autoRate))

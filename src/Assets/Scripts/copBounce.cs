@@ -19,9 +19,8 @@ public class copBounce : MonoBehaviour
 
     public virtual void Update()
     {
-        bool looper = true;
         float num = UnityEngine.Random.Range(0.25f, rate);
-        if (down == looper)
+        if (down)
         {
             float y = defaultPos - push;
             Vector3 vector = this.transform.position;

@@ -27,8 +27,7 @@ public class fadeScript : MonoBehaviour
 
     public virtual void Update()
     {
-        bool looper = true;
-        if (fadeIn == looper)
+        if (fadeIn)
         {
             float alpha = this.renderer.material.color.a - speed * Time.deltaTime;
             Color color = this.renderer.material.color;
@@ -41,7 +40,7 @@ public class fadeScript : MonoBehaviour
             if (!(this.renderer.material.color.a > 0))
                 fadeIn = false;
         }
-        if (fadeOut == looper)
+        if (fadeOut)
         {
             float alpha = this.renderer.material.color.a + speed * Time.deltaTime;
             Color color = this.renderer.material.color;

@@ -30,12 +30,11 @@ public class house : MonoBehaviour
 
     public virtual void Update()
     {
-        bool looper = true;
-        if (dialogue.tickingLetter == looper)
+        if (dialogue.tickingLetter)
             talkAnim = true;
         else
             talkAnim = false;
-        if (lastTalk != talkAnim && talkAnim == looper)
+        if (lastTalk != talkAnim && talkAnim)
         {
             (npc.GetComponent(typeof(tk2dSpriteAnimator)) as tk2dSpriteAnimator).Play("Talk");
             print("Playing talk animation!");

@@ -47,14 +47,13 @@ public partial class introSequence : MonoBehaviour
 
     public virtual void Update()
     {
-        bool looper = true;
-        if (introPlaying == looper)
+        if (introPlaying)
             (player.GetComponent(typeof(characterInput)) as characterInput).DisableInput();
         else
             (player.GetComponent(typeof(characterInput)) as characterInput).EnableInput();
-        if ((this.GetComponent(typeof(dialogueSystem)) as dialogueSystem).dialogueDone == looper)
+        if ((this.GetComponent(typeof(dialogueSystem)) as dialogueSystem).dialogueDone)
             panTimeStart = true;
-        if (panTimeStart == looper)
+        if (panTimeStart)
             panTimer += Time.deltaTime;
         if (!(panTimer < panTime))
         {

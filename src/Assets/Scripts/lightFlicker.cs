@@ -18,14 +18,13 @@ public class lightFlicker : MonoBehaviour
 
     public virtual void Update()
     {
-        bool looper = true;
         lightTimer += Time.deltaTime;
         if (!(lightTimer < flickerRate))
         {
             lightOff = !lightOff;
             lightTimer = 0;
         }
-        if (lightOff == looper)
+        if (lightOff)
             (this.GetComponent(typeof(Light)) as Light).intensity = 1.35f;
         else
             (this.GetComponent(typeof(Light)) as Light).intensity = defaultIntensity;

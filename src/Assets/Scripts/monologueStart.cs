@@ -10,8 +10,7 @@ public class monologueStart : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider collision)
     {
-        bool looper = true;
-        if ((collision.gameObject.GetComponent(typeof(houseChecker)) as houseChecker).houseVisited[monologueNum - 1] == looper && ((collision.gameObject.GetComponent(typeof(houseChecker)) as houseChecker).monologueVisited[monologueNum - 1]) != looper)
+        if ((collision.gameObject.GetComponent(typeof(houseChecker)) as houseChecker).houseVisited[monologueNum - 1] && !(collision.gameObject.GetComponent(typeof(houseChecker)) as houseChecker).monologueVisited[monologueNum - 1])
         {
             (this.GetComponent(typeof(dialogueSystem)) as dialogueSystem).InitiateDialogue();
             (collision.gameObject.GetComponent(typeof(houseChecker)) as houseChecker).monologueVisited[monologueNum - 1] = true;

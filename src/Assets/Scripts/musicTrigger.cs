@@ -26,15 +26,14 @@ public class musicTrigger : MonoBehaviour
 
     public virtual void Update()
     {
-        bool looper = true;
-        if (fade == looper)
+        if (fade)
         {
             if (!((songToTrigger.GetComponent(typeof(AudioSource)) as AudioSource).volume > 1) && !trigger)
             {
                 (songToTrigger.GetComponent(typeof(AudioSource)) as AudioSource).volume += speed * Time.deltaTime;
                 (songToFade.GetComponent(typeof(AudioSource)) as AudioSource).volume -= speed * Time.deltaTime;
             }
-            else if (!((songToTrigger.GetComponent(typeof(AudioSource)) as AudioSource).volume < 0) && trigger == looper)
+            else if (!((songToTrigger.GetComponent(typeof(AudioSource)) as AudioSource).volume < 0) && trigger)
             {
                 (songToTrigger.GetComponent(typeof(AudioSource)) as AudioSource).volume -= speed * Time.deltaTime;
                 (songToFade.GetComponent(typeof(AudioSource)) as AudioSource).volume += speed * Time.deltaTime;

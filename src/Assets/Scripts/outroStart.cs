@@ -23,8 +23,7 @@ public class outroStart : MonoBehaviour
 
     public virtual void Update()
     {
-        bool looper = true;
-        if (lastDone != (this.GetComponent(typeof(dialogueSystem)) as dialogueSystem).dialogueDone && (this.GetComponent(typeof(dialogueSystem)) as dialogueSystem).dialogueDone == looper)
+        if (lastDone != (this.GetComponent(typeof(dialogueSystem)) as dialogueSystem).dialogueDone && (this.GetComponent(typeof(dialogueSystem)) as dialogueSystem).dialogueDone)
             StartCoroutine(ShowCredits());
         lastDone = (this.GetComponent(typeof(dialogueSystem)) as dialogueSystem).dialogueDone;
     }

@@ -33,19 +33,18 @@ public class preOutro : MonoBehaviour
 
     public virtual void Update()
     {
-        bool looper = true;
-        if (dialogue.tickingLetter == looper)
+        if (dialogue.tickingLetter)
             talkAnim = true;
         else
             talkAnim = false;
-        if (lastTalk != talkAnim && talkAnim == looper)
+        if (lastTalk != talkAnim && talkAnim)
         {
             (npc.GetComponent(typeof(tk2dSpriteAnimator)) as tk2dSpriteAnimator).Play("Talk");
             print("Playing talk animation!");
         }
         else if (lastTalk != talkAnim && !talkAnim)
             (npc.GetComponent(typeof(tk2dSpriteAnimator)) as tk2dSpriteAnimator).Play("Idle");
-        if (dialogue.dialogueDone == looper && lastDone != dialogue.dialogueDone)
+        if (dialogue.dialogueDone && lastDone != dialogue.dialogueDone)
             StartCoroutine(TransitionToOutro());
         lastTalk = talkAnim;
         lastDisplay = dialogue.displayDialogue;

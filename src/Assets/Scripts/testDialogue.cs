@@ -17,12 +17,11 @@ public class testDialogue : MonoBehaviour
 
     public virtual void OnTriggerStay(Collider collision)
     {
-        bool looper = true;
         if (collision.transform.name == "Player")
         {
             if (!(Input.GetAxis("Jump") <= 0))
                 pressing = true;
-            if (pressing == looper && Input.GetAxis("Jump") == 0)
+            if (pressing && Input.GetAxis("Jump") == 0)
             {
                 dialogueScript.InitiateDialogue();
                 pressing = false;

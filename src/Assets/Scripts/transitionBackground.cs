@@ -16,8 +16,7 @@ public class transitionBackground : MonoBehaviour
 
     public virtual void Update()
     {
-        bool looper = true;
-        if (this.transform.position.z != innerPos && transition == looper)
+        if (this.transform.position.z != innerPos && transition)
         {
             this.transform.position = Vector3.Lerp(this.transform.position, new Vector3(this.transform.position.x, this.transform.position.y, innerPos), speed * Time.deltaTime);
             transition = false;
