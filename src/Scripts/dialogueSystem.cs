@@ -134,7 +134,7 @@ public class dialogueSystem : MonoBehaviour
 	public virtual void DisplayDialogue()
 	{
 		letterTimer = letterTimer + Time.deltaTime;
-		if (!(bool)currentObject)
+		if (!currentObject)
 		{
 			currentObject = NGUITools.AddChild(par, dialoguePrefab);
 			currentObject.transform.localScale = new Vector3(40f, 40f, 1f);

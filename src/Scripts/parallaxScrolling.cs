@@ -32,13 +32,13 @@ public class parallaxScrolling : MonoBehaviour
 		{
 			Vector2 vector = default(Vector2);
 			Vector2 vector2 = default(Vector2);
-			vector2.x = 1f - parallaxIntensity.x * (float)(index + 1);
-			vector2.y = 1f - parallaxIntensity.y * (float)(index + 1);
+			vector2.x = 1f - parallaxIntensity.x * (index + 1);
+			vector2.y = 1f - parallaxIntensity.y * (index + 1);
 			vector2.x = Mathf.Clamp(vector2.x, 0.001f, 10f);
 			vector2.y = Mathf.Clamp(vector2.y, 0.001f, 10f);
 			vector.x = cameraObject.transform.position.x * vector2.x;
 			vector.y = cameraObject.transform.position.y * vector2.y;
-			bgObjects[index].transform.position = new Vector3(cameraObject.transform.position.x - vector.x, cameraObject.transform.position.y - vector.y, 3f * (float)(index + 1));
+			bgObjects[index].transform.position = new Vector3(cameraObject.transform.position.x - vector.x, cameraObject.transform.position.y - vector.y, 3f * (index + 1));
 		}
 		Vector2 vector3 = default(Vector2);
 		vector3.x = cameraObject.transform.position.x * (1f - fgParallaxIntensity.x);

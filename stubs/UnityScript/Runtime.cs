@@ -1,6 +1,5 @@
 // Stand-in for the UnityScript and Boo runtime (UnityScript.Lang.dll, Boo.Lang.dll) that scripts converted
-// from UnityScript still call: UnityScript's untyped Array and the two services of its for-in loop.
-using System.Collections;
+// from UnityScript still use: UnityScript's untyped Array, and Boo.Lang in their usings.
 using System.Collections.Generic;
 
 namespace UnityScript.Lang
@@ -20,19 +19,8 @@ namespace UnityScript.Lang
 			return array;
 		}
 	}
-
-	public static class UnityRuntimeServices
-	{
-		// writes a changed loop value back into the collection; a reference such as a Transform has nothing to write back
-		public static void Update(IEnumerator enumerator, object value) { }
-	}
 }
 
-namespace Boo.Lang.Runtime
+namespace Boo.Lang
 {
-	public static class RuntimeServices
-	{
-		public static object Coerce(object value, System.Type toType) =>
-			toType.IsInstanceOfType(value) ? value : System.Convert.ChangeType(value, toType);
-	}
 }

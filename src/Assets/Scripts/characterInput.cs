@@ -9,7 +9,7 @@ public class characterInput : MonoBehaviour
 {
     public PlayerState currentState = PlayerState.Idle;
     private CharacterMotor motor;
-    public Vector3 directionVector = new Vector3();
+    public Vector3 directionVector = Vector3.zero;
 
     public virtual void Awake()
     {

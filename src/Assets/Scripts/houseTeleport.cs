@@ -7,7 +7,7 @@ using UnityScript.Lang;
 public class houseTeleport : MonoBehaviour
 {
     public Transform teleLocation;
-    public int houseNum = new int();
+    public int houseNum;
 
     public virtual void OnTriggerStay(Collider collision)
     {

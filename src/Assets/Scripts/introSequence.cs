@@ -6,7 +6,7 @@ using Boo.Lang;
 using UnityScript.Lang;
 
 [Serializable]
-public partial class introSequence : MonoBehaviour
+public class introSequence : MonoBehaviour
 {
     public GameObject player;
     public bool introPlaying = true;
@@ -39,10 +39,8 @@ public partial class introSequence : MonoBehaviour
 
     public virtual void StartMusic()
     {
-        int num = 0;
-        GameObject[] array = musicObj;
-        for (int count = array.Length; num < count; num++)
-            (array[num].GetComponent(typeof(AudioSource)) as AudioSource).Play();
+        foreach (GameObject music in musicObj)
+            (music.GetComponent(typeof(AudioSource)) as AudioSource).Play();
     }
 
     public virtual void Update()

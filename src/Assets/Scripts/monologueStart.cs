@@ -6,7 +6,7 @@ using UnityScript.Lang;
 [Serializable]
 public class monologueStart : MonoBehaviour
 {
-    public int monologueNum = new int();
+    public int monologueNum;
 
     public virtual void OnTriggerEnter(Collider collision)
     {

@@ -16,10 +16,9 @@ public class outroParallax : MonoBehaviour
     {
         if (!(transform.position.x > -4.8f))
         {
-            float num = 49.25f;
             Vector3 vector = transform.position;
 
-            vector.x = num;
+            vector.x = 49.25f;
             transform.position = vector;
         }
         float x = transform.position.x - speed * Time.deltaTime;

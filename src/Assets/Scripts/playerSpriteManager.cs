@@ -15,19 +15,10 @@ public class playerSpriteManager : MonoBehaviour
     public virtual void Start()
     {
         playerInput = (characterInput)this.GetComponent(typeof(characterInput));
-        Transform transform;
-        IEnumerator enumerator = this.transform.GetEnumerator();
-        while (enumerator.MoveNext())
+        foreach (Transform child in this.transform)
         {
-            object current = enumerator.Current;
-            if (!(current is Transform))
-                current = Boo.Lang.Runtime.RuntimeServices.Coerce(current, typeof(Transform));
-            transform = (Transform)current;
-            if ((transform.transform.name) == "Player Sprite")
-            {
-                playerSprite = transform.gameObject;
-                UnityRuntimeServices.Update(enumerator, transform);
-            }
+            if (child.name == "Player Sprite")
+                playerSprite = child.gameObject;
         }
     }
 }

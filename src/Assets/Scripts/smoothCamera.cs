@@ -12,9 +12,8 @@ public class smoothCamera : MonoBehaviour
 
     public virtual void FixedUpdate()
     {
-        if ((bool)target)
+        if (target)
         {
-            Vector3 vector = this.camera.WorldToViewportPoint(target.position);
             Vector3 vector2 = target.position - this.camera.ViewportToWorldPoint(new Vector3(0.375f, 0.25f, 32));
             Vector3 vector3 = this.transform.position + vector2;
             this.transform.position = Vector3.SmoothDamp(this.transform.position, vector3, ref velocity, dampTime);
