@@ -30,20 +30,20 @@ public class parallaxScrolling : MonoBehaviour
 	{
 		for (int index = 0; index < bgObjects.Length; index++)
 		{
-			Vector2 vector = default(Vector2);
-			Vector2 vector2 = default(Vector2);
-			vector2.x = 1f - parallaxIntensity.x * (index + 1);
-			vector2.y = 1f - parallaxIntensity.y * (index + 1);
-			vector2.x = Mathf.Clamp(vector2.x, 0.001f, 10f);
-			vector2.y = Mathf.Clamp(vector2.y, 0.001f, 10f);
-			vector.x = cameraObject.transform.position.x * vector2.x;
-			vector.y = cameraObject.transform.position.y * vector2.y;
-			bgObjects[index].transform.position = new Vector3(cameraObject.transform.position.x - vector.x, cameraObject.transform.position.y - vector.y, 3f * (index + 1));
+			Vector2 offset = default(Vector2);
+			Vector2 scrollFactor = default(Vector2);
+			scrollFactor.x = 1f - parallaxIntensity.x * (index + 1);
+			scrollFactor.y = 1f - parallaxIntensity.y * (index + 1);
+			scrollFactor.x = Mathf.Clamp(scrollFactor.x, 0.001f, 10f);
+			scrollFactor.y = Mathf.Clamp(scrollFactor.y, 0.001f, 10f);
+			offset.x = cameraObject.transform.position.x * scrollFactor.x;
+			offset.y = cameraObject.transform.position.y * scrollFactor.y;
+			bgObjects[index].transform.position = new Vector3(cameraObject.transform.position.x - offset.x, cameraObject.transform.position.y - offset.y, 3f * (index + 1));
 		}
-		Vector2 vector3 = default(Vector2);
-		vector3.x = cameraObject.transform.position.x * (1f - fgParallaxIntensity.x);
-		vector3.y = cameraObject.transform.position.y * (1f - fgParallaxIntensity.y);
-		foregroundObject.transform.position = new Vector3(cameraObject.transform.position.x - vector3.x, cameraObject.transform.position.y - vector3.y, 0f);
+		Vector2 foregroundOffset = default(Vector2);
+		foregroundOffset.x = cameraObject.transform.position.x * (1f - fgParallaxIntensity.x);
+		foregroundOffset.y = cameraObject.transform.position.y * (1f - fgParallaxIntensity.y);
+		foregroundObject.transform.position = new Vector3(cameraObject.transform.position.x - foregroundOffset.x, cameraObject.transform.position.y - foregroundOffset.y, 0f);
 	}
 }
 

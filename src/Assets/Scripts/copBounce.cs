@@ -19,7 +19,7 @@ public class copBounce : MonoBehaviour
 
     public virtual void Update()
     {
-        float num = UnityEngine.Random.Range(0.25f, rate);
+        float bounceTime = UnityEngine.Random.Range(0.25f, rate);
         if (down)
         {
             float y = defaultPos - push;
@@ -35,7 +35,7 @@ public class copBounce : MonoBehaviour
             this.transform.position = vector;
         }
         timer += Time.deltaTime;
-        if (!(timer < num))
+        if (!(timer < bounceTime))
         {
             down = !down;
             timer = 0;

@@ -22,8 +22,8 @@ public class outroParallax : MonoBehaviour
             transform.position = vector;
         }
         float x = transform.position.x - speed * Time.deltaTime;
-        Vector3 vector2 = this.transform.position;
-        vector2.x = x;
-        this.transform.position = vector2;
+        Vector3 position = this.transform.position;
+        position.x = x;
+        this.transform.position = position;
     }
 }

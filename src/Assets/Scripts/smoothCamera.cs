@@ -14,9 +14,9 @@ public class smoothCamera : MonoBehaviour
     {
         if (target)
         {
-            Vector3 vector2 = target.position - this.camera.ViewportToWorldPoint(new Vector3(0.375f, 0.25f, 32));
-            Vector3 vector3 = this.transform.position + vector2;
-            this.transform.position = Vector3.SmoothDamp(this.transform.position, vector3, ref velocity, dampTime);
+            Vector3 offset = target.position - this.camera.ViewportToWorldPoint(new Vector3(0.375f, 0.25f, 32));
+            Vector3 destination = this.transform.position + offset;
+            this.transform.position = Vector3.SmoothDamp(this.transform.position, destination, ref velocity, dampTime);
         }
     }
 }
