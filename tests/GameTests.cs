@@ -1,4 +1,4 @@
-// The game's jobs, played through the scenes that the example builds and the commands that it reads.
+// What the game does, played through the scenes that the example builds and the commands that it reads.
 using System;
 using System.Collections.Generic;
 using System.IO;
